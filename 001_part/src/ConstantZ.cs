@@ -1,0 +1,18 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ConstantZ : MonoBehaviour {
+	public ConstantZ() {
+	}
+	public virtual void Start() {
+	}
+	public virtual void Update() {
+		// Pins world z to 0 every frame; x and y are left as they are.
+		var num = 0;
+		var newVec = transform.position;
+		newVec.z = num;
+		transform.position = newVec;
+	}
+	public virtual void Main() {
+	}
+}

@@ -1,0 +1,40 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+[RequireComponent(typeof(CharacterMotor))]
+[AddComponentMenu("Character/FPS Input Controller")]
+public class FPSInputController : MonoBehaviour {
+	CharacterMotor motor;
+	public GUITexture jumpbutton;
+	public bool jump;
+	public Vector3 directionVector;
+	public FPSInputController() {
+		directionVector = new Vector3(0, 0, 0);
+	}
+	public virtual void Awake() {
+		motor = (CharacterMotor)(GetComponent(typeof(CharacterMotor)));
+	}
+	public virtual void Update() {
+		// A zero vector is skipped so the normalise step never divides by zero.
+		if (directionVector != Vector3.zero) {
+			var squareroot = directionVector.magnitude;
+			directionVector = (directionVector / squareroot);
+			// Keeps the direction but clamps the length to 1 and squares it: length 0.5 gives
+			// 0.25, length 2 gives 1.
+			squareroot = (Mathf.Min(1, squareroot));
+			squareroot = (squareroot * squareroot);
+			directionVector = (directionVector * squareroot);
+		}
+		// The input is local, so rotate it by the body's rotation to make it world-space.
+		motor.inputMoveDirection = (transform.rotation * directionVector);
+		motor.inputJump = jump;
+		// A jump is a one-frame request, so it is cleared after being passed on.
+		jump = false;
+	}
+	public virtual void sendIt(Vector3 velocitynew) {
+		directionVector = velocitynew;
+	}
+	public virtual void Main() {
+	}
+}

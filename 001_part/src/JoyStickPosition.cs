@@ -1,0 +1,26 @@
+using UnityEngine;
+
+[System.Serializable]
+public class JoyStickPosition : MonoBehaviour {
+	public GameObject Jump;
+	public GameObject Shoot;
+	public float shootPos;
+	public float jumpPos;
+	public JoyStickPosition() {
+	}
+	public virtual void Start() {
+		jumpPos = Jump.transform.localPosition.x;
+		shootPos = Shoot.transform.localPosition.x;
+		// Puts the joystick at minus twice the jump-to-shoot gap: jump 300 and shoot 200 give x
+		// -200.
+		var A = jumpPos - shootPos;
+		var B = -((A * 2));
+		var tempVar = transform.localPosition;
+		var tempDub = tempVar.x = B;
+		transform.localPosition = tempVar;
+	}
+	public virtual void Update() {
+	}
+	public virtual void Main() {
+	}
+}

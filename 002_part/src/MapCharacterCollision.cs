@@ -1,0 +1,57 @@
+using UnityEngine;
+
+public class MapCharacterCollision  {
+	/// <summary>
+	/// Up to three passes, each resolving only the deepest contact and rescanning, because one push
+	/// can clear or create others.
+	/// </summary>
+	public static void Collision(Terrain map, CharacterCollider collider) {
+		for (int i = 0; i < 3; i++) {
+			Contact? cont = GetClosestContact(map, collider);
+			if (cont == null) break;
+			Contact contact = (Contact)cont;
+
+			collider.transform.position += contact.delta;
+			Debug.Log("Did dis");
+			collider.OnCollision(contact.SourcePoint, contact.delta.normalized);
+		}
+	}
+
+	static Contact? GetClosestContact(Terrain map, CharacterCollider collider) {
+		Vector3 pos = collider.transform.position;
+		int xmin = Mathf.FloorToInt(pos.x - collider.radius);
+		int ymin = Mathf.FloorToInt(pos.y);
+		int zmin = Mathf.FloorToInt(pos.z - collider.radius);
+		int xmax = Mathf.CeilToInt(pos.x + collider.radius);
+		// Scans the capsule's bounds from the feet at pos.y up to pos.y + height.
+		int ymax = Mathf.CeilToInt(pos.y + collider.height);
+		int zmax = Mathf.CeilToInt(pos.z + collider.radius);
+		Contact? worstContact = null;
+		for (int x = xmin; x <= xmax; x++) {
+			for (int y = ymin; y <= ymax; y++) {
+				for (int z = zmin; z <= zmax; z++) {
+					// Only chunk existence is checked; every cell in an existing chunk is tested
+					// as a cube.
+					if (map.ChunkExists(x, z)) {
+						Contact? cont = BlockCharacterCollision.GetContactBlockCharacter(new Vector3(x, y, z), pos, collider);
+						if (cont != null) {
+							// A zero delta means the sphere centre is inside the cube, and it has
+							// no push direction.
+							if ((((Contact)cont).delta).magnitude > float.Epsilon) {
+								Contact contact = (Contact)cont;
+								// After the surface shift, sqrDistance is squared penetration, so
+								// the largest is the deepest.
+								if (worstContact == null || contact.sqrDistance > ((Contact)worstContact).sqrDistance) {
+									worstContact = contact;
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+		return worstContact;
+	}
+
+
+}
