@@ -26,6 +26,20 @@ public class TouchedJoyStick : MonoBehaviour
         InputController = (FPSInputController)GameObject.Find("First Person Controller").GetComponent(typeof(FPSInputController));
     }
 	
+	public virtual void Update()
+	{
+		// While held, the drag from where the finger went down is the move: screen x to x, y to z.
+		if (firstpos)
+		{
+            for(int _Index=0; _Index < Input.touchCount; _Index ++)
+            {
+            currentpos = Input.GetTouch(_Index).position;
+            }
+            Vector3 drag = (currentpos - startpos) * outerRadius;
+            InputController.sendIt(new Vector3(drag.x, 0, drag.y));
+		}
+	}
+	
 	public virtual void OnPress(bool isDown)
 	{
 		if (isDown)
@@ -53,6 +67,7 @@ public class TouchedJoyStick : MonoBehaviour
             
         currentpos = new Vector3(0,0,0);//not needed but can be used to show joystick on screen
         firstpos = false;
+        InputController.sendIt(Vector3.zero);
 		}
 	}
 	public virtual void Main(){}

@@ -64,11 +64,17 @@ public class LandBrush {
 	}
 	public void ApplyBrush(Chunk chunk){
 		switch (shape){
+		case LandBrushShapes.Sphere:
+			DrawSphere(chunk);
+			break;
 		case LandBrushShapes.Pillar:
+			DrawPillar(chunk);
 			break;
 		case LandBrushShapes.Pool:
+			DrawPool(chunk);
 			break;
 		case LandBrushShapes.VerticalShaft:
+			DrawVerticalShaft(chunk);
 			break;
 		}
 	}

@@ -5,7 +5,7 @@ public class MapCharacterCollision  {
 	/// Up to three passes, each resolving only the deepest contact and rescanning, because one push
 	/// can clear or create others.
 	/// </summary>
-	public static void Collision(Terrain map, CharacterCollider collider) {
+	public static void Collision(Map map, CharacterCollider collider) {
 		for (int i = 0; i < 3; i++) {
 			Contact? cont = GetClosestContact(map, collider);
 			if (cont == null) break;
@@ -17,7 +17,7 @@ public class MapCharacterCollision  {
 		}
 	}
 
-	static Contact? GetClosestContact(Terrain map, CharacterCollider collider) {
+	static Contact? GetClosestContact(Map map, CharacterCollider collider) {
 		Vector3 pos = collider.transform.position;
 		int xmin = Mathf.FloorToInt(pos.x - collider.radius);
 		int ymin = Mathf.FloorToInt(pos.y);
