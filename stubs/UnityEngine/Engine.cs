@@ -150,7 +150,7 @@ namespace UnityEngine
 		internal static void SetActive(GameObject g, bool value)
 		{
 			g.activeSelf = value;
-			if (value) AwakeTree(g);
+			if (value && suspendAwake == 0) AwakeTree(g);
 			else
 				foreach (Routine r in routines)
 					if (!r.owner.gameObject.activeInHierarchy) r.done = true;

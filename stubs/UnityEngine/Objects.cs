@@ -112,6 +112,7 @@ namespace UnityEngine
 		public Component GetComponent(Type type) { return components.Find(c => type.IsInstanceOfType(c) && !c.destroyed); }
 		public Component GetComponent(string type) { return components.Find(c => c.GetType().Name == type && !c.destroyed); }
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
+		public T[] GetComponents<T>() where T : Component { return components.FindAll(c => c is T && !c.destroyed).ConvertAll(c => (T)c).ToArray(); }
 		public Component GetComponentInChildren(Type type)
 		{
 			if (!activeInHierarchy) return null;
