@@ -21,6 +21,7 @@ public static class Host
 		Time.timeScale = 1;
 		AudioListener.volume = 1;
 		down = false;
+		Engine.SetInput(null, 0, 0);
 		Engine.LoadLevel("Menu");
 		Engine.TakeSounds();
 	}
@@ -44,7 +45,6 @@ public static class Host
 				finger.position = to;
 				finger.phase = TouchPhase.Moved;
 				Step();
-				finger.deltaPosition = new Vector2(0, 0);
 				break;
 			case "release":
 				down = false;
@@ -92,7 +92,8 @@ public static class Host
 	{
 		Engine.SetInput(down ? new[] { finger } : null, mouseX, mouseY);
 		Engine.Step(Frame);
-		if (down && finger.phase != TouchPhase.Moved) finger.phase = TouchPhase.Stationary;
+		finger.phase = TouchPhase.Stationary;
+		finger.deltaPosition = new Vector2(0, 0);
 	}
 
 	public static string Show()

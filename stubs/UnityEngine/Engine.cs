@@ -167,6 +167,7 @@ namespace UnityEngine
 			var c = obj as Component;
 			if (c != null) { c.gameObject.components.Remove(c); return; }
 			var g = (GameObject)obj;
+			foreach (Component part in g.components) part.destroyed = true;
 			scene.Remove(g);
 			foreach (Transform child in g.transform) Kill(child.gameObject);
 			if (g.transform.parent != null && !g.transform.parent.destroyed) g.transform.parent = null;
