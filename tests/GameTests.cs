@@ -74,7 +74,7 @@ public class GameTests
 		ZombieEnemy zombie = Zombies.Single();
 		Assert.Equal("30", zombie.name);
 		Vector3 p = zombie.transform.position;
-		Assert.InRange(new Vector2(p.x, p.z).magnitude, 10, 60);
+		Assert.InRange(new Vector3(p.x, 0, p.z).magnitude, 10, 60);
 		Assert.Equal(1000, zombie.GetComponent<CharacterMotor>().movement.gravity);
 		Engine.Run(2.1f);
 		Assert.Equal(1, zombie.transform.position.y, 2);

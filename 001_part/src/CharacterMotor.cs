@@ -23,7 +23,6 @@ public class CharacterMotor : MonoBehaviour {
 	public CharacterMotorSliding sliding = new CharacterMotorSliding();
 
 	Vector3 velocity;
-	Vector3 groundNormal = Vector3.up;
 	CharacterController controller;
 
 	void Awake() {
@@ -34,7 +33,7 @@ public class CharacterMotor : MonoBehaviour {
 		bool grounded = controller.isGrounded;
 		Vector3 desired = canControl ? inputMoveDirection * movement.maxSpeed : Vector3.zero;
 		RaycastHit hit;
-		groundNormal = grounded && Physics.Raycast(transform.position, Vector3.down, out hit, controller.height) ? hit.normal : Vector3.up;
+		Vector3 groundNormal = grounded && Physics.Raycast(transform.position, Vector3.down, out hit, controller.height) ? hit.normal : Vector3.up;
 		// On ground steeper than the slope limit the controller slides down it.
 		if (grounded && sliding.enabled && groundNormal.y < Mathf.Cos(controller.slopeLimit * Mathf.Deg2Rad)) {
 			Vector3 downhill = new Vector3(groundNormal.x, 0, groundNormal.z).normalized;

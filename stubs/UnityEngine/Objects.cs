@@ -67,11 +67,11 @@ namespace UnityEngine
 			for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsNotSerialized || f.IsInitOnly || !f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
+					if (f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsInitOnly || !f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
 					object v = f.GetValue(from);
 					Object o = v as Object;
 					if (o != null && map.ContainsKey(o)) v = map[o];
-					else if (v != null && o == null && !(v is string) && !v.GetType().IsArray && v.GetType().IsClass && v.GetType().IsSerializable)
+					else if (v != null && o == null && !(v is string) && !v.GetType().IsArray && v.GetType().IsClass && v.GetType().IsDefined(typeof(SerializableAttribute), false))
 						v = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null);
 					f.SetValue(to, v);
 				}
