@@ -54,8 +54,7 @@ namespace UnityEngine
 		// Builds a registered level now, in place of the loaded one.
 		public static void LoadLevel(string name)
 		{
-			foreach (GameObject g in scene) g.destroyed = true;
-			scene.Clear();
+			foreach (GameObject g in scene.ToArray()) Kill(g);
 			routines.Clear();
 			doomed.Clear();
 			contacts.Clear();
