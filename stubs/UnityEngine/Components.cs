@@ -53,15 +53,7 @@ namespace UnityEngine
 		public void Move(Vector3 motion)
 		{
 			Vector3 start = transform.position, min, max, bMin, bMax;
-			var solids = new List<Collider>();
-			if (!isTrigger)
-				foreach (GameObject g in Engine.scene)
-					if (g != gameObject)
-						foreach (Component c in g.components)
-						{
-							var col = c as Collider;
-							if (col != null && !col.isTrigger && col.Live) solids.Add(col);
-						}
+			List<Collider> solids = isTrigger ? new List<Collider>() : Engine.Colliders().FindAll(c => !c.isTrigger && c.gameObject != gameObject);
 			bool grounded = false;
 			foreach (Collider s in solids)
 			{
@@ -112,34 +104,29 @@ namespace UnityEngine
 			Vector3 d = direction.normalized, min, max;
 			if (d == Vector3.zero) return false;
 			float best = maxDistance;
-			foreach (GameObject g in Engine.scene.ToArray())
+			foreach (Collider col in Engine.Colliders())
 			{
-				if (g.layer == 2) continue;
-				foreach (Component c in g.components)
+				if (col.gameObject.layer == 2) continue;
+				col.GetBox(out min, out max);
+				float near = 0, far = best;
+				int axis = -1;
+				for (int i = 0; i < 3 && near <= far; i++)
 				{
-					var col = c as Collider;
-					if (col == null || !col.Live) continue;
-					col.GetBox(out min, out max);
-					float near = 0, far = best;
-					int axis = -1;
-					for (int i = 0; i < 3 && near <= far; i++)
+					if (Math.Abs(d[i]) < 1e-8f)
 					{
-						if (Math.Abs(d[i]) < 1e-8f)
-						{
-							if (origin[i] < min[i] || origin[i] > max[i]) near = far + 1;
-							continue;
-						}
-						float t1 = (min[i] - origin[i]) / d[i], t2 = (max[i] - origin[i]) / d[i];
-						if (t1 > t2) { float t = t1; t1 = t2; t2 = t; }
-						if (t1 > near) { near = t1; axis = i; }
-						far = Math.Min(far, t2);
+						if (origin[i] < min[i] || origin[i] > max[i]) near = far + 1;
+						continue;
 					}
-					if (axis < 0 || near > far) continue;
-					best = near;
-					Vector3 normal = Vector3.zero;
-					normal[axis] = d[axis] > 0 ? -1 : 1;
-					hit = new RaycastHit { collider = col, point = origin + d * near, distance = near, normal = normal };
+					float t1 = (min[i] - origin[i]) / d[i], t2 = (max[i] - origin[i]) / d[i];
+					if (t1 > t2) { float t = t1; t1 = t2; t2 = t; }
+					if (t1 > near) { near = t1; axis = i; }
+					far = Math.Min(far, t2);
 				}
+				if (axis < 0 || near > far) continue;
+				best = near;
+				Vector3 normal = Vector3.zero;
+				normal[axis] = d[axis] > 0 ? -1 : 1;
+				hit = new RaycastHit { collider = col, point = origin + d * near, distance = near, normal = normal };
 			}
 			return hit.collider != null;
 		}

@@ -54,7 +54,8 @@ namespace UnityEngine
 		// Builds a registered level now, in place of the loaded one.
 		public static void LoadLevel(string name)
 		{
-			foreach (GameObject g in scene.ToArray()) Kill(g);
+			foreach (GameObject g in scene.ToArray())
+				if (g.transform.parent == null) Kill(g);
 			routines.Clear();
 			doomed.Clear();
 			contacts.Clear();
@@ -242,7 +243,8 @@ namespace UnityEngine
 			if (!received && needReceiver) Console.Error.WriteLine("SendMessage " + name + " has no receiver!");
 		}
 
-		static void Triggers()
+		// The enabled colliders of the scene's active objects.
+		internal static List<Collider> Colliders()
 		{
 			var colliders = new List<Collider>();
 			foreach (GameObject g in scene)
@@ -251,6 +253,12 @@ namespace UnityEngine
 					var col = c as Collider;
 					if (col != null && col.Live) colliders.Add(col);
 				}
+			return colliders;
+		}
+
+		static void Triggers()
+		{
+			List<Collider> colliders = Colliders();
 			var now = new Dictionary<long, Collider[]>();
 			Vector3 aMin, aMax, bMin, bMax;
 			for (int i = 0; i < colliders.Count; i++)
