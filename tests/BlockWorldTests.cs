@@ -61,14 +61,20 @@ public class BlockWorldTests
 	{
 		Host.Start();
 		Map map = new GameObject("Map").AddComponent<Map>();
-		map.chunks.Add(new Chunk(0, 0, 16, 16));
+		var chunk = new Chunk(0, 0, 16, 16);
+		chunk.SetBrick(8, 7, 8, 1);
+		map.chunks.Add(chunk);
 		CharacterCollider inside = Collider(map, new Vector3(8, 7.3f, 8));
 		CharacterCollider outside = Collider(map, new Vector3(40, 7.3f, 8));
+		CharacterCollider inAir = Collider(map, new Vector3(3, 7.3f, 3));
 		Engine.Step(1 / 30f);
 		Assert.Equal(7.5f, inside.transform.position.y, 3);
 		Assert.True(inside.grounded);
-		Assert.Equal(7.3f, outside.transform.position.y, 3);
-		Assert.False(outside.grounded);
+		foreach (CharacterCollider free in new[] { outside, inAir })
+		{
+			Assert.Equal(7.3f, free.transform.position.y, 3);
+			Assert.False(free.grounded);
+		}
 	}
 
 	[Fact]

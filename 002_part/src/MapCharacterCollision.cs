@@ -30,9 +30,8 @@ public class MapCharacterCollision  {
 		for (int x = xmin; x <= xmax; x++) {
 			for (int y = ymin; y <= ymax; y++) {
 				for (int z = zmin; z <= zmax; z++) {
-					// Only chunk existence is checked; every cell in an existing chunk is tested
-					// as a cube.
-					if (map.ChunkExists(x, z)) {
+					// Only the filled cells of the chunks are tested as cubes.
+					if (map.GetBlock(x, y, z) != 0) {
 						Contact? cont = BlockCharacterCollision.GetContactBlockCharacter(new Vector3(x, y, z), pos, collider);
 						if (cont != null) {
 							// A zero delta means the sphere centre is inside the cube, and it has

@@ -14,11 +14,12 @@ public class Map : MonoBehaviour {
 	
 	}
 
-	// Whether one of the chunks covers that block column.
-	public bool ChunkExists(int x, int z) {
+	// The block at world block coordinates: 0, empty, where no chunk holds one.
+	public byte GetBlock(int x, int y, int z) {
 		foreach (Chunk chunk in chunks) {
-			if (x >= chunk.x && x < chunk.x + chunk.size && z >= chunk.z && z < chunk.z + chunk.size) return true;
+			if (x >= chunk.x && x < chunk.x + chunk.size && z >= chunk.z && z < chunk.z + chunk.size)
+				return y >= 0 && y < chunk.height ? chunk.blocks[x - chunk.x, y, z - chunk.z] : (byte)0;
 		}
-		return false;
+		return 0;
 	}
 }
