@@ -123,8 +123,8 @@ public bool checkingcanshoot = false;
                 yield return new WaitForSeconds (0.2f);
                 mFlash.renderer.enabled = false;
                 
-                // The hurt sound plays unless health is exactly 0.
-                if(hitScript.health != 0)
+                // The hurt sound plays while health is above 0.
+                if(hitScript.health > 0)
                 {
                     // Random.Range with ints excludes the upper bound, so the index stays inside
                     // zHurtSounds.

@@ -104,9 +104,9 @@ public bool shootbool = false;
                 yield return new WaitForSeconds (0.5f);
                 mFlash.renderer.enabled = false;
                 
-                // The hurt sound plays unless health is exactly 0. Integer Random.Range keeps the
+                // The hurt sound plays while health is above 0. Integer Random.Range keeps the
                 // clip index in bounds.
-                if(hitScript.health != 0)
+                if(hitScript.health > 0)
                 {
                     hit.transform.audio.clip = zHurtSounds[Random.Range(0, zHurtSounds.Length)];
                     hit.transform.audio.pitch = Random.Range (0.9f, 1.1f);

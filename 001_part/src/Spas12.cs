@@ -123,7 +123,7 @@ public class Spas12 : MonoBehaviour
 						yield return new WaitForSeconds(0.2f);
 						mFlash.renderer.enabled = false;
 						
-						if(zA1.health != 0)//IF HLATH IS NOT 0 THEN ZOMBIE IS NOT DEAD, PLAY HIT SOUND
+						if(zA1.health > 0)//IF HLATH IS ABOVE 0 THEN ZOMBIE IS NOT DEAD, PLAY HIT SOUND
 							{
 							hitinfo.transform.audio.clip = zHurtSounds[Random.Range(0,zHurtSounds.Length)];
 							hitinfo.transform.audio.pitch = Random.Range(0.9f,1.1f);
