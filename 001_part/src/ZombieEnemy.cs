@@ -420,7 +420,7 @@ public class ZombieEnemy : MonoBehaviour
 				headScript.died = true;
 				audio.clip = zDeathSound;
 				audio.Play();
-				iTween.RotateTo(gameObject, new Vector3(transform.rotation.x, transform.rotation.y + 270, transform.rotation.z + 72), 0.8f);
+				iTween.RotateTo(gameObject, new Vector3(transform.eulerAngles.x, transform.eulerAngles.y + 270, transform.eulerAngles.z + 72), 0.8f);
 				iTween.MoveTo(gameObject, new Vector3(transform.position.x, transform.position.y - 1, transform.position.z), 0.8f);
 				DropRandom();
 				yield return new WaitForSeconds(0.8f);
@@ -514,7 +514,7 @@ public class ZombieEnemy : MonoBehaviour
 			int currentrot = (int)transform.eulerAngles.y;
 			yield return new WaitForSeconds(0.5f);
 			int nowrot = (int)transform.eulerAngles.y;
-			if(nowrot >= currentrot + 60 || nowrot <= currentrot - 60)
+			if(Mathf.Abs(Mathf.DeltaAngle(currentrot, nowrot)) >= 60)
 			{
 				CharacterMotor charMotor = (CharacterMotor) gameObject.GetComponent(typeof(CharacterMotor));
 				charMotor.SetVelocity(Vector3.forward * 10);
