@@ -91,6 +91,7 @@ public class PlayerVars : MonoBehaviour
 		donecutscene = true;
 		starthealth = health;
 		startregentime = regentime;
+		currentPos = transform.position;
 		StartNextWave();
 		yield break;
 	}
@@ -544,11 +545,11 @@ public class PlayerVars : MonoBehaviour
 			float spawnZ = UnityEngine.Random.Range(currentPos.z - spawnRadius, currentPos.z + spawnRadius);
 			if (spawnX >= currentPos.x - 10f && spawnX <= currentPos.x + 10f)
 			{
-				spawnX += 10f;
+				spawnX += 20f;
 			}
 			if (spawnZ >= currentPos.z - 10f && spawnZ <= currentPos.z + 10f)
 			{
-				spawnZ += 10f;
+				spawnZ += 20f;
 			}
 			GameObject zombie = UnityEngine.Object.Instantiate(ZombieFab, new Vector3(spawnX, 55f, spawnZ), Quaternion.identity) as GameObject;
 			zombie.name = string.Empty + zombieValue + string.Empty;
