@@ -633,25 +633,3 @@ public class PlayerVars : MonoBehaviour
 	{
 	}
 }
-public enum BiomeType
-{
-	Grasslands,
-	Forest,
-	Desert,
-	Ice,
-	Underwater
-}
-public enum LandBrushShapes
-{
-	Sphere,
-	Pool,
-	Pillar,
-	VerticalShaft
-}
-public enum TerrainType
-{
-	Lowlands,
-	Highlands,
-	Mountains,
-	Underwater
-}

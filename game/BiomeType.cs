@@ -1,0 +1,8 @@
+public enum BiomeType
+{
+	Grasslands,
+	Forest,
+	Desert,
+	Ice,
+	Underwater
+}

@@ -1,0 +1,7 @@
+public enum LandBrushShapes
+{
+	Sphere,
+	Pool,
+	Pillar,
+	VerticalShaft
+}

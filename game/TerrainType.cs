@@ -1,0 +1,7 @@
+public enum TerrainType
+{
+	Lowlands,
+	Highlands,
+	Mountains,
+	Underwater
+}
