@@ -2,8 +2,6 @@ using UnityEngine;
 
 [System.Serializable]
 public class ConstantZ : MonoBehaviour {
-	public ConstantZ() {
-	}
 	public virtual void Start() {
 	}
 	public virtual void Update() {
@@ -12,7 +10,5 @@ public class ConstantZ : MonoBehaviour {
 		var newVec = transform.position;
 		newVec.z = num;
 		transform.position = newVec;
-	}
-	public virtual void Main() {
 	}
 }

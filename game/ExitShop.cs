@@ -24,8 +24,6 @@ public class ExitShop : MonoBehaviour {
 	public GameObject exitShop;
 	public GameObject tint;
 	public GameObject panel;
-	public ExitShop() {
-	}
 	public virtual void Start() {
 	}
 	/// <summary>
@@ -68,7 +66,5 @@ public class ExitShop : MonoBehaviour {
 			// Releasing only clears the touch flag.
 			TouchingCurrently = false;
 		}
-	}
-	public virtual void Main() {
 	}
 }

@@ -35,6 +35,4 @@ public class FPSInputController : MonoBehaviour {
 	public virtual void sendIt(Vector3 velocitynew) {
 		directionVector = velocitynew;
 	}
-	public virtual void Main() {
-	}
 }

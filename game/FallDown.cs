@@ -3,8 +3,6 @@ using System.Collections;
 
 [System.Serializable]
 public class FallDown : MonoBehaviour {
-	public FallDown() {
-	}
 	/// <summary>
 	/// For one second after start, gravity and maximum fall speed are raised to 1000, then the
 	/// saved values are restored.
@@ -18,7 +16,5 @@ public class FallDown : MonoBehaviour {
 		yield return new WaitForSeconds(1);
 		((CharacterMotor) gameObject.GetComponent(typeof(CharacterMotor))).movement.gravity = defGrav;
 		((CharacterMotor) gameObject.GetComponent(typeof(CharacterMotor))).movement.maxFallSpeed = defFall;
-	}
-	public virtual void Main() {
 	}
 }

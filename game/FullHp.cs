@@ -5,8 +5,6 @@ public class FullHp : MonoBehaviour {
 	public bool doneonce;
 	public bool hit;
 	public int distance;
-	public FullHp() {
-	}
 	public virtual void Start() {
 	}
 	public virtual void Update() {
@@ -29,7 +27,5 @@ public class FullHp : MonoBehaviour {
 	}
 	public virtual void OnTriggerEnter(Collider other) {
 		if (other.collider.name == "First Person Controller") hit = true;
-	}
-	public virtual void Main() {
 	}
 }

@@ -2,8 +2,6 @@ using UnityEngine;
 
 [System.Serializable]
 public class InstaKill : MonoBehaviour {
-	public InstaKill() {
-	}
 	public virtual void Start() {
 	}
 	public virtual void Update() {
@@ -17,7 +15,5 @@ public class InstaKill : MonoBehaviour {
 				Destroy(gameObject);
 			}
 		}
-	}
-	public virtual void Main() {
 	}
 }

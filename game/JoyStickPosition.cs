@@ -6,8 +6,6 @@ public class JoyStickPosition : MonoBehaviour {
 	public GameObject Shoot;
 	public float shootPos;
 	public float jumpPos;
-	public JoyStickPosition() {
-	}
 	public virtual void Start() {
 		jumpPos = Jump.transform.localPosition.x;
 		shootPos = Shoot.transform.localPosition.x;
@@ -20,7 +18,5 @@ public class JoyStickPosition : MonoBehaviour {
 		transform.localPosition = tempVar;
 	}
 	public virtual void Update() {
-	}
-	public virtual void Main() {
 	}
 }

@@ -194,5 +194,4 @@ public class Spas12 : MonoBehaviour
 		
 		scriptGunHandler.spasAmmo = scriptGunHandler.spasAmmo - 1;
     }
-	public virtual void Main(){}
 }

@@ -14,5 +14,4 @@ public class SpinDaSlowly : MonoBehaviour
 		transform.Rotate(0,0,1*turnSpeed);
 		
 	}
-	public virtual void Main(){}
 }

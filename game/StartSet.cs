@@ -2,8 +2,6 @@ using UnityEngine;
 
 [System.Serializable]
 public class StartSet : MonoBehaviour {
-	public StartSet() {
-	}
 	public virtual void Start() {
 		Set();
 	}
@@ -19,7 +17,5 @@ public class StartSet : MonoBehaviour {
 		var temppos = transform.localPosition;
 		var tempPos = temppos.x = pos;
 		transform.localPosition = temppos;
-	}
-	public virtual void Main() {
 	}
 }

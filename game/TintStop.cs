@@ -20,5 +20,4 @@ public class TintStop : MonoBehaviour
 		yield return new WaitForSeconds(0.3f);
 		gameObject.active = false;
 	}
-	public virtual void Main(){}
 }

@@ -45,5 +45,4 @@ public class TouchedArrow : MonoBehaviour
 		TouchingCurrently = false;
 		}
 	}
-	public virtual void Main(){}
 }

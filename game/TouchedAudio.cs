@@ -53,5 +53,4 @@ public class TouchedAudio : MonoBehaviour
 		TouchingCurrently = false;
 		}
 	}
-	public virtual void Main(){}
 }

@@ -102,5 +102,4 @@ public class TouchedGunSwitch1 : MonoBehaviour
 		TouchingCurrently = false;
 		}
 	}
-	public virtual void Main(){}
 }

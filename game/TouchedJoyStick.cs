@@ -70,5 +70,4 @@ public class TouchedJoyStick : MonoBehaviour
         InputController.sendIt(Vector3.zero);
 		}
 	}
-	public virtual void Main(){}
 }

@@ -26,5 +26,4 @@ public class TouchedJump : MonoBehaviour
 		TouchingCurrently = false;
 		}
 	}
-	public virtual void Main(){}
 }

@@ -27,5 +27,4 @@ public class TouchedMainMenu : MonoBehaviour
 		TouchingCurrently = false;
 		}
 	}
-	public virtual void Main(){}
 }

@@ -117,5 +117,4 @@ public class TouchedPause : MonoBehaviour
 		TouchingCurrently = false;
 		}
 	}
-	public virtual void Main(){}
 }

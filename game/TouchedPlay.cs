@@ -37,5 +37,4 @@ public class TouchedPlay : MonoBehaviour
 		TouchingCurrently = false;
 		}
 	}
-	public virtual void Main(){}
 }

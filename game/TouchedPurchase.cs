@@ -28,5 +28,4 @@ public class TouchedPurchase : MonoBehaviour
 		TouchingCurrently = false;
 		}
 	}
-	public virtual void Main(){}
 }

@@ -36,5 +36,4 @@ public class TouchedRestart : MonoBehaviour
 		TouchingCurrently = false;
 		}
 	}
-	public virtual void Main(){}
 }

@@ -83,5 +83,4 @@ public class TouchedResume : MonoBehaviour
 		TouchingCurrently = false;
 		}
 	}
-	public virtual void Main(){}
 }

@@ -69,5 +69,4 @@ public class TouchedShoot : MonoBehaviour
 			TouchingCurrently = false;
 		}
 	}
-	public virtual void Main(){}
 }

@@ -114,5 +114,4 @@ public class TouchedShop : MonoBehaviour
 		TouchingCurrently = false;
 		}
 	}
-	public virtual void Main(){}
 }

@@ -27,5 +27,4 @@ public class TouchingPlayer : MonoBehaviour
 	{
 		touchingplayer = false;
 	}
-	public virtual void Main(){}
 }

@@ -33,6 +33,4 @@ public class WalkSound : MonoBehaviour
 			}
 		}
 	}
-	
-	public virtual void Main(){}
 }

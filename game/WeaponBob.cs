@@ -75,5 +75,4 @@ public class WeaponBob : MonoBehaviour
             transform.localPosition = pos;
         }
 	}
-	public virtual void Main(){}
 }
