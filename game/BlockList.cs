@@ -51,7 +51,7 @@ public class BlockType {
 	public Vector2 UVCoord(){
 		// Tile rows are two tiles tall and V is flipped. For example, right 2, down 3 gives
 		// (0.125, 1 - 0.375 = 0.625).
-		Vector2 final = new Vector2((float)textureRight, (float)(textureDown*2));
+		Vector2 final = new Vector2(textureRight, textureDown*2);
 		float dif = 1.0f/16.0f;//size of x and y in tex space;
 		final *= dif;
 		

@@ -6,9 +6,8 @@ public class ConstantZ : MonoBehaviour {
 	}
 	public virtual void Update() {
 		// Pins world z to 0 every frame; x and y are left as they are.
-		var num = 0;
-		var newVec = transform.position;
-		newVec.z = num;
-		transform.position = newVec;
+		var position = transform.position;
+		position.z = 0;
+		transform.position = position;
 	}
 }

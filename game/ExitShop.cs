@@ -34,7 +34,7 @@ public class ExitShop : MonoBehaviour {
 		if (isDown) {
 			// Needs an object named exactly "First Person Controller" with PlayerVars; otherwise
 			// this throws.
-			var vars = (PlayerVars) (GameObject.Find("First Person Controller").GetComponent(typeof(PlayerVars)));
+			var vars = (PlayerVars) GameObject.Find("First Person Controller").GetComponent(typeof(PlayerVars));
 			vars.paused = false;
 			Time.timeScale = 1;
 			TouchingCurrently = false;
@@ -62,7 +62,7 @@ public class ExitShop : MonoBehaviour {
 			borderItem.active = false;
 			// The shop button stays shown so the shop can be opened again.
 			shopSprite.active = true;
-		}else if ((!isDown)) {
+		}else if (!isDown) {
 			// Releasing only clears the touch flag.
 			TouchingCurrently = false;
 		}

@@ -10,24 +10,24 @@ public class FPSInputController : MonoBehaviour {
 	public bool jump;
 	public Vector3 directionVector;
 	public FPSInputController() {
-		directionVector = new Vector3(0, 0, 0);
+		directionVector = Vector3.zero;
 	}
 	public virtual void Awake() {
-		motor = (CharacterMotor)(GetComponent(typeof(CharacterMotor)));
+		motor = (CharacterMotor)GetComponent(typeof(CharacterMotor));
 	}
 	public virtual void Update() {
 		// A zero vector is skipped so the normalise step never divides by zero.
 		if (directionVector != Vector3.zero) {
-			var squareroot = directionVector.magnitude;
-			directionVector = (directionVector / squareroot);
+			var directionLength = directionVector.magnitude;
+			directionVector = directionVector / directionLength;
 			// Keeps the direction but clamps the length to 1 and squares it: length 0.5 gives
 			// 0.25, length 2 gives 1.
-			squareroot = (Mathf.Min(1, squareroot));
-			squareroot = (squareroot * squareroot);
-			directionVector = (directionVector * squareroot);
+			directionLength = Mathf.Min(1, directionLength);
+			directionLength = directionLength * directionLength;
+			directionVector = directionVector * directionLength;
 		}
 		// The input is local, so rotate it by the body's rotation to make it world-space.
-		motor.inputMoveDirection = (transform.rotation * directionVector);
+		motor.inputMoveDirection = transform.rotation * directionVector;
 		motor.inputJump = jump;
 		// A jump is a one-frame request, so it is cleared after being passed on.
 		jump = false;

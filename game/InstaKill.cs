@@ -8,7 +8,7 @@ public class InstaKill : MonoBehaviour {
 	}
 	public virtual void OnTriggerEnter(Collider other) {
 		if (other.collider.name == "First Person Controller") {
-			var script = (PlayerVars) (GameObject.Find("First Person Controller").GetComponent("PlayerVars"));
+			var script = (PlayerVars) GameObject.Find("First Person Controller").GetComponent("PlayerVars");
 			// The pickup is only used up when instant kill is inactive; otherwise it stays.
 			if (script.instaKill == false) {
 				script.instaKill = true;

@@ -11,11 +11,10 @@ public class JoyStickPosition : MonoBehaviour {
 		shootPos = Shoot.transform.localPosition.x;
 		// Puts the joystick at minus twice the jump-to-shoot gap: jump 300 and shoot 200 give x
 		// -200.
-		var A = jumpPos - shootPos;
-		var B = -((A * 2));
-		var tempVar = transform.localPosition;
-		var tempDub = tempVar.x = B;
-		transform.localPosition = tempVar;
+		var gap = jumpPos - shootPos;
+		var position = transform.localPosition;
+		position.x = -(gap * 2);
+		transform.localPosition = position;
 	}
 	public virtual void Update() {
 	}

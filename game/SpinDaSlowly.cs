@@ -11,7 +11,7 @@ public class SpinDaSlowly : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		transform.Rotate(0,0,1*turnSpeed);
+		transform.Rotate(0,0,turnSpeed);
 		
 	}
 }

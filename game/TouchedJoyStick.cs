@@ -31,9 +31,9 @@ public class TouchedJoyStick : MonoBehaviour
 		// While held, the drag from where the finger went down is the move: screen x to x, y to z.
 		if (firstpos)
 		{
-            for(int _Index=0; _Index < Input.touchCount; _Index ++)
+            for(int i=0; i < Input.touchCount; i++)
             {
-            currentpos = Input.GetTouch(_Index).position;
+            currentpos = Input.GetTouch(i).position;
             }
             Vector3 drag = (currentpos - startpos) * outerRadius;
             InputController.sendIt(new Vector3(drag.x, 0, drag.y));
@@ -44,17 +44,17 @@ public class TouchedJoyStick : MonoBehaviour
 	{
 		if (isDown)
 		{
-            for(int _Index=0; _Index < Input.touchCount; _Index ++)
+            for(int i=0; i < Input.touchCount; i++)
             {
-            currentpos = Input.GetTouch(_Index).position;
+            currentpos = Input.GetTouch(i).position;
             
             }
             
             if(firstpos == false && Input.touchCount > 0)
             {
-            for(int _Index=0; _Index < Input.touchCount; _Index ++)
+            for(int i=0; i < Input.touchCount; i++)
             {
-            startpos = Input.GetTouch(_Index).position;
+            startpos = Input.GetTouch(i).position;
             }
             
             firstpos = true;
@@ -63,9 +63,9 @@ public class TouchedJoyStick : MonoBehaviour
 		else if (!isDown)
 		{
 		TouchingCurrently = false;
-		startpos = new Vector3(0,0,0);
+		startpos = Vector3.zero;
             
-        currentpos = new Vector3(0,0,0);//not needed but can be used to show joystick on screen
+        currentpos = Vector3.zero;//not needed but can be used to show joystick on screen
         firstpos = false;
         InputController.sendIt(Vector3.zero);
 		}

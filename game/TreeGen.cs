@@ -16,8 +16,7 @@ public class TreeGen : MonoBehaviour {
 	}
 
   public void GenerateTree( float minX, float minY, float minZ) {
-    int odds = 0;
-    odds = Mathf.RoundToInt( Random.Range( 0f, 100f ) );
+    int odds = Mathf.RoundToInt( Random.Range( 0f, 100f ) );
     if( odds > 98 ) {
       Instantiate( tree1, new Vector3( minX, minY, minZ ), Quaternion.identity );
     }

@@ -17,7 +17,7 @@ public class WalkSound : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		var characterController = (CharacterController)GetComponent(typeof(CharacterController));
-		while((true))
+		while(true)
 		{
 			if(characterController.isGrounded && characterController.velocity.magnitude > 0.3f)
 			{

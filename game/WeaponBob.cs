@@ -58,8 +58,7 @@ public class WeaponBob : MonoBehaviour
             totalAxes = Mathf.Clamp (totalAxes, 0.0f, 1.0f);
             translateChange = totalAxes * translateChange;
             
-            float wobbly;
-            wobbly = midpoint + translateChange;
+            float wobbly = midpoint + translateChange;
             Vector3 pos = transform.localPosition;
             pos.y = wobbly;
             transform.localPosition = pos;
@@ -68,8 +67,7 @@ public class WeaponBob : MonoBehaviour
         }
         else
         {
-            float wobbly;
-            wobbly = midpoint;
+            float wobbly = midpoint;
             Vector3 pos = transform.localPosition;
             pos.y = wobbly;
             transform.localPosition = pos;
