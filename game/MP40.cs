@@ -80,12 +80,11 @@ public bool checkingcanshoot = false;
                 
                 CharacterMotor charMotor = 
                 hit.collider.GetComponent(typeof(CharacterMotor)) as CharacterMotor;
-                ZombieEnemy zombieEnemy = hit.collider.GetComponent(typeof(ZombieEnemy)) as ZombieEnemy;
                 
                 // A climbing zombie is knocked off the wall with plain velBack, 15 by default.
-                if(zombieEnemy.climbingwall)
+                if(hitScript.climbingwall)
                 {
-                    zombieEnemy.shotstopclimbingwall();
+                    hitScript.shotstopclimbingwall();
                     charMotor.SetVelocity (dir * velBack);
 
                 }else

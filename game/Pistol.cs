@@ -89,11 +89,10 @@ public bool checkingcanshoot = false;
                 
                 CharacterMotor charMotor = 
                 hit.collider.GetComponent(typeof(CharacterMotor)) as CharacterMotor;
-                ZombieEnemy zombieEnemy = hit.collider.GetComponent(typeof(ZombieEnemy)) as ZombieEnemy;
                 
-                if(zombieEnemy.climbingwall)
+                if(hitScript.climbingwall)
                 {
-                    zombieEnemy.shotstopclimbingwall();
+                    hitScript.shotstopclimbingwall();
                     charMotor.SetVelocity (dir * velBack);
 
                 }else

@@ -71,11 +71,10 @@ public bool shootbool = false;
                 
                 CharacterMotor charMotor = 
                 hit.collider.GetComponent(typeof(CharacterMotor)) as CharacterMotor;
-                ZombieEnemy zombieEnemy = hit.collider.GetComponent(typeof(ZombieEnemy)) as ZombieEnemy;
                 
-                if(zombieEnemy.climbingwall)
+                if(hitScript.climbingwall)
                 {
-                    zombieEnemy.shotstopclimbingwall();
+                    hitScript.shotstopclimbingwall();
                     charMotor.SetVelocity (dir * velBack);
 
                 }else

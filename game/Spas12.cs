@@ -83,35 +83,33 @@ public class Spas12 : MonoBehaviour
 					Recoil();
 					yield return new WaitForSeconds(shootTime);//bullet count delay i.e. time between each shot
 					{
-						ZombieEnemy zA1 = (ZombieEnemy)hitinfo.collider.GetComponent(typeof(ZombieEnemy));
-						zA1.health = (int)(zA1.health - damage);
-						zA1.Points();
-						StartCoroutine(zA1.flashRed());
+						ZombieEnemy hitScript = (ZombieEnemy)hitinfo.collider.GetComponent(typeof(ZombieEnemy));
+						hitScript.health = (int)(hitScript.health - damage);
+						hitScript.Points();
+						StartCoroutine(hitScript.flashRed());
 						force = (hitinfo.transform.position - this.transform.position).normalized;
 						
-						CharacterMotor aTest = (CharacterMotor)hitinfo.collider.GetComponent(typeof(CharacterMotor));
-						ZombieEnemy climbTest = (ZombieEnemy)hitinfo.collider.GetComponent(typeof(ZombieEnemy));
+						CharacterMotor charMotor = (CharacterMotor)hitinfo.collider.GetComponent(typeof(CharacterMotor));
 						
-						if(climbTest.climbingwall == true)
+						if(hitScript.climbingwall == true)
 						{
-						climbTest.shotstopclimbingwall();
+						hitScript.shotstopclimbingwall();
 						
-						aTest.SetVelocity(force * velBack);
+						charMotor.SetVelocity(force * velBack);
 						}
 						else
 						{
-						float FSPz = this.transform.position.z;
-						float Enemyz = hitinfo.collider.transform.position.z;
-						float difference;
-						difference = FSPz - Enemyz;
+						float myZ = this.transform.position.z;
+						float enemyZ = hitinfo.collider.transform.position.z;
+						float difference = myZ - enemyZ;
 							
 							if(difference >= 2 || difference <= -2)
 							{
-							aTest.SetVelocity(force * velBack);
+							charMotor.SetVelocity(force * velBack);
 							}
 							else
 							{
-							aTest.SetVelocity(force * (velBack * 1.6f));
+							charMotor.SetVelocity(force * (velBack * 1.6f));
 							}
 						}
 						
@@ -123,7 +121,7 @@ public class Spas12 : MonoBehaviour
 						yield return new WaitForSeconds(0.2f);
 						mFlash.renderer.enabled = false;
 						
-						if(zA1.health > 0)//IF HLATH IS ABOVE 0 THEN ZOMBIE IS NOT DEAD, PLAY HIT SOUND
+						if(hitScript.health > 0)//IF HLATH IS ABOVE 0 THEN ZOMBIE IS NOT DEAD, PLAY HIT SOUND
 							{
 							hitinfo.transform.audio.clip = zHurtSounds[Random.Range(0,zHurtSounds.Length)];
 							hitinfo.transform.audio.pitch = Random.Range(0.9f,1.1f);
