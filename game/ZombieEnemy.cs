@@ -101,8 +101,7 @@ public class ZombieEnemy : MonoBehaviour
 				
 			}
 			StartCoroutine("die");
-			CharacterController charactercontroller = null;
-			charactercontroller = (CharacterController) gameObject.GetComponent(typeof(CharacterController));
+			CharacterController charactercontroller = (CharacterController) gameObject.GetComponent(typeof(CharacterController));
 			speedcurrently = charactercontroller.velocity;
 		}
 		if(playerVars.dead)
@@ -148,13 +147,9 @@ public class ZombieEnemy : MonoBehaviour
 					float randomZ = Random.Range(target.transform.position.z - 40, target.transform.position.z + 40);
 					Vector3 position = transform.position;
 					position.x = randomX;
+					position.z = randomZ;
+					position.y = 50;
 					transform.position = position;
-					Vector3 position2 = transform.position;
-					position2.z = randomZ;
-					transform.position = position2;
-					Vector3 position3 = transform.position;
-					position3.y = 50;
-					transform.position = position3;
 					float defGrav = ((CharacterMotor) gameObject.GetComponent(typeof(CharacterMotor))).movement.gravity;
 					float defFall = ((CharacterMotor) gameObject.GetComponent(typeof(CharacterMotor))).movement.maxFallSpeed;
 					((CharacterMotor) gameObject.GetComponent(typeof(CharacterMotor))).movement.gravity = 1000;
@@ -177,13 +172,9 @@ public class ZombieEnemy : MonoBehaviour
 			float randomZ = Random.Range(target.transform.position.z - 40, target.transform.position.z + 40);
 			Vector3 position = transform.position;
 			position.x = randomX;
+			position.z = randomZ;
+			position.y = 50;
 			transform.position = position;
-			Vector3 position2 = transform.position;
-			position2.z = randomZ;
-			transform.position = position2;
-			Vector3 position3 = transform.position;
-			position3.y = 50;
-			transform.position = position3;
 			float defGrav = ((CharacterMotor) gameObject.GetComponent(typeof(CharacterMotor))).movement.gravity;
 			float defFall = ((CharacterMotor) gameObject.GetComponent(typeof(CharacterMotor))).movement.maxFallSpeed;
 			((CharacterMotor) gameObject.GetComponent(typeof(CharacterMotor))).movement.gravity = 1000;
@@ -227,17 +218,15 @@ public class ZombieEnemy : MonoBehaviour
 				if(!(transform.position.y > maxY))
 				if(!(transform.position.y < minY))
 				{
-					float newY = transform.position.y + 1.5f;
 					Vector3 position = transform.position;
-					position.y = newY;
+					position.y += 1.5f;
 					transform.position = position;
 				}
 				if(!(transform.position.y <= playerY))
 				{
-					float newY2 = transform.position.y + 1.5f;
-					Vector3 position2 = transform.position;
-					position2.y = newY2;
-					transform.position = position2;
+					Vector3 position = transform.position;
+					position.y += 1.5f;
+					transform.position = position;
 				}
 				checkstuck = false;
 			}
@@ -254,8 +243,7 @@ public class ZombieEnemy : MonoBehaviour
    public virtual void Points()
 	{
 		int points = Random.Range(50, 70);
-		PlayerVars playerVars = null;
-		playerVars = (PlayerVars) GameObject.Find("First Person Controller").GetComponent(typeof(PlayerVars));
+		PlayerVars playerVars = (PlayerVars) GameObject.Find("First Person Controller").GetComponent(typeof(PlayerVars));
 		if(playerVars.currentGun == ("Pistol"))
 		{
 			playerVars.points = playerVars.points + points;
@@ -279,7 +267,7 @@ public class ZombieEnemy : MonoBehaviour
 	{
 		if(climbingwall)
 		{
-			moveDirection = new Vector3(0, 1, 0);
+			moveDirection = Vector3.up;
 			moveDirection *= climbSpeed;
 			CharacterController charactercontroller = (CharacterController) GetComponent(typeof(CharacterController));
 			charactercontroller.Move(moveDirection * Time.deltaTime);
@@ -295,16 +283,8 @@ public class ZombieEnemy : MonoBehaviour
 		if(gettingspeed)
 		{
 			gettingspeed = false;
-			float newspeed = default(float);
-			float newdamping = default(float);
-			float random1 = 0;
-			random1 = Random.Range(startspeed - 1.5f, startspeed + 1.5f);
-			float random2 = 0;
-			random2 = Random.Range(startdamping - 1.5f, startdamping + 1.5f);
-			newspeed = random1;
-			newdamping = random2;
-			moveSpeed = newspeed;
-			damping = newdamping;
+			moveSpeed = Random.Range(startspeed - 1.5f, startspeed + 1.5f);
+			damping = Random.Range(startdamping - 1.5f, startdamping + 1.5f);
 			yield return new WaitForSeconds(2);
 			gettingspeed = true;
 		}
@@ -389,17 +369,15 @@ public class ZombieEnemy : MonoBehaviour
 				int random = Random.Range(1, 3);
 				if(random == 1)
 				{
-					float newZ = transform.position.z + velBack2;
 					Vector3 position = transform.position;
-					position.z = newZ;
+					position.z += velBack2;
 					transform.position = position;
 				}
 				if(random == 2)
 				{
-					float newZ2 = transform.position.z - velBack2;
-					Vector3 position2 = transform.position;
-					position2.z = newZ2;
-					transform.position = position2;
+					Vector3 position = transform.position;
+					position.z -= velBack2;
+					transform.position = position;
 				}
 			}
 			checkingstuckonwall = false;
@@ -412,8 +390,7 @@ public class ZombieEnemy : MonoBehaviour
 			if(!died)
 			{
 				died = true;
-				PlayerVars playerVars = null;
-				playerVars = (PlayerVars) GameObject.Find("First Person Controller").GetComponent(typeof(PlayerVars));
+				PlayerVars playerVars = (PlayerVars) GameObject.Find("First Person Controller").GetComponent(typeof(PlayerVars));
 				playerVars.currentlySpawned = playerVars.currentlySpawned - 1;
 				playerVars.WaveCheck();
 				ZombieHead headScript = (ZombieHead) GetComponentInChildren(typeof(ZombieHead));
@@ -439,8 +416,7 @@ public class ZombieEnemy : MonoBehaviour
 	}
    public virtual void RemovePlayerLife()
 	{
-		PlayerVars playerVars = null;
-		playerVars = (PlayerVars) GameObject.Find("First Person Controller").GetComponent(typeof(PlayerVars));
+		PlayerVars playerVars = (PlayerVars) GameObject.Find("First Person Controller").GetComponent(typeof(PlayerVars));
 		playerVars.RemoveLife();
 		playerVars.HurtSound();
 		playerVars.regentime = playerVars.startregentime;
@@ -481,8 +457,7 @@ public class ZombieEnemy : MonoBehaviour
 			}
 			else
 			{
-				float distance = 0;
-				distance = target.transform.position.y - transform.position.y;
+				float distance = target.transform.position.y - transform.position.y;
 				if(!(distance < 2.5f))
 				{
 					animation.Play("ZombieReach");
@@ -536,31 +511,26 @@ public class ZombieEnemy : MonoBehaviour
 	}
    public virtual void DropRandom()
 	{
-		int random = 0;
-		random = Random.Range(1, 101);
+		int random = Random.Range(1, 101);
 		if(random >= 95)
 		{
-			int random2 = 0;
-			random2 = Random.Range(1, 4);
+			int random2 = Random.Range(1, 4);
 			if(playerVars.health < 2)
 			random2 = 1;
 			if(random2 == 1)
 			{
-				GameObject LifeKit;
-				LifeKit = (GameObject) Instantiate(FullHP);
-				LifeKit.transform.position = transform.position;
+				GameObject lifeKit = (GameObject) Instantiate(FullHP);
+				lifeKit.transform.position = transform.position;
 			}
 			if(random2 == 2)
 			{
-				GameObject InstaKill;
-				InstaKill = (GameObject) Instantiate(this.InstaKill);
-				InstaKill.transform.position = transform.position;
+				GameObject instaKill = (GameObject) Instantiate(InstaKill);
+				instaKill.transform.position = transform.position;
 			}
 			if(random2 == 3)
 			{
-				GameObject MaxAmmo;
-				MaxAmmo = (GameObject) Instantiate(this.MaxAmmo);
-				MaxAmmo.transform.position = transform.position;
+				GameObject maxAmmo = (GameObject) Instantiate(MaxAmmo);
+				maxAmmo.transform.position = transform.position;
 			}
 		}
 	}
