@@ -74,8 +74,8 @@ public class PlayerVars : MonoBehaviour
 
 	private IEnumerator StartStuff()
 	{
-		GameObject Pistol = GameObject.Find("Pistol");
-		Pistol.active = false;
+		GameObject pistol = GameObject.Find("Pistol");
+		pistol.active = false;
 		GameObject uiRoot = GameObject.Find("UI Root (2D)");
 		uiRoot.active = false;
 		GameObject joystick = GameObject.Find("Joystick");
@@ -85,7 +85,7 @@ public class PlayerVars : MonoBehaviour
 		blink.animation.Play();
 		yield return new WaitForSeconds(2.1f);
 		UnityEngine.Object.Destroy(blink);
-		Pistol.active = true;
+		pistol.active = true;
 		uiRoot.active = true;
 		joystick.active = true;
 		donecutscene = true;
@@ -111,11 +111,11 @@ public class PlayerVars : MonoBehaviour
 			}
 			if (fadeto)
 			{
-				fadetoo();
+				FadeTo();
 			}
 			if (fadefrom)
 			{
-				fadefromm();
+				FadeFrom();
 			}
 			StartCoroutine(CheckRegenHealth());
 			currentPos = transform.position;
@@ -311,13 +311,13 @@ public class PlayerVars : MonoBehaviour
 		fadeto = false;
 		fadefrom = true;
 		yield return new WaitForSeconds(1.5f);
-		GUITexture hit = GameObject.Find("Death").GetComponent<GUITexture>();
-		hit.enabled = true;
+		GUITexture death = GameObject.Find("Death").GetComponent<GUITexture>();
+		death.enabled = true;
 		deadButtons.active = true;
 		yield break;
 	}
 
-	private void fadetoo()
+	private void FadeTo()
 	{
 		GameObject obj = GameObject.Find("CloseEyesPlane");
 		Color color = obj.renderer.material.color;
@@ -325,7 +325,7 @@ public class PlayerVars : MonoBehaviour
 		obj.renderer.material.color = color;
 	}
 
-	private void fadefromm()
+	private void FadeFrom()
 	{
 		GameObject obj = GameObject.Find("CloseEyesPlane");
 		Color color = obj.renderer.material.color;
@@ -552,7 +552,7 @@ public class PlayerVars : MonoBehaviour
 				spawnZ += 20f;
 			}
 			GameObject zombie = UnityEngine.Object.Instantiate(ZombieFab, new Vector3(spawnX, 55f, spawnZ), Quaternion.identity) as GameObject;
-			zombie.name = string.Empty + zombieValue + string.Empty;
+			zombie.name = zombieValue.ToString();
 		}
 	}
 
