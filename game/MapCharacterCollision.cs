@@ -12,7 +12,6 @@ public class MapCharacterCollision  {
 			Contact contact = (Contact)cont;
 
 			collider.transform.position += contact.delta;
-			Debug.Log("Did dis");
 			collider.OnCollision(contact.SourcePoint, contact.delta.normalized);
 		}
 	}
@@ -36,7 +35,7 @@ public class MapCharacterCollision  {
 						if (cont != null) {
 							// A zero delta means the sphere centre is inside the cube, and it has
 							// no push direction.
-							if ((((Contact)cont).delta).magnitude > float.Epsilon) {
+							if (((Contact)cont).delta.magnitude > float.Epsilon) {
 								Contact contact = (Contact)cont;
 								// After the surface shift, sqrDistance is squared penetration, so
 								// the largest is the deepest.
